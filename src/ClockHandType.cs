@@ -1,0 +1,5 @@
+public enum ClockHandType {
+	None,
+	HourHand,
+	MinutHand
+}
