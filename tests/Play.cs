@@ -49,6 +49,14 @@ static class Play
 	}
 
 	/// <summary>
+	/// Whether the active object under the named parent shows.
+	/// </summary>
+	public static bool Shown (string parent, string name)
+	{
+		return Player.liveObjects.Any (o => o.name == name && o.activeInHierarchy && o.transform.parent?.name == parent);
+	}
+
+	/// <summary>
 	/// The clips played since the last call, in order.
 	/// </summary>
 	public static string Heard ()
