@@ -19,10 +19,14 @@ public class SettingsBtn : MonoBehaviour
 
 	void Start ()
 	{
-		// Subscribed here and never removed, so a destroyed button stays in the event list.
 		LanguageManager.Instance.OnChangeLanguage += OnChangeLanguage;
 
 		setText ();
+	}
+
+	void OnDestroy ()
+	{
+		language.OnChangeLanguage -= OnChangeLanguage;
 	}
 
 	void Awake ()
