@@ -8,7 +8,6 @@ namespace UnityEngine.Purchasing
 {
 	public enum ProductType
 	{
-		Consumable,
 		NonConsumable
 	}
 
@@ -46,7 +45,7 @@ namespace UnityEngine.Purchasing
 
 		public ConfigurationBuilder AddProduct (string id, ProductType type)
 		{
-			products.all.Add (new Product { definition = new ProductDefinition { id = id, storeSpecificId = id, type = type } });
+			products.all.Add (new Product { definition = new ProductDefinition { id = id, storeSpecificId = id } });
 			return this;
 		}
 	}
@@ -55,7 +54,6 @@ namespace UnityEngine.Purchasing
 	{
 		public string id { get; internal set; }
 		public string storeSpecificId { get; internal set; }
-		public ProductType type { get; internal set; }
 	}
 
 	public class Product

@@ -141,8 +141,11 @@ namespace UnityEngine
 		/// </summary>
 		internal static void send (Component c, string message)
 		{
+			if (!(c is MonoBehaviour) || c.destroyed || (c.gameObject != null && !c.gameObject.activeInHierarchy && message != "OnDestroy")) {
+				return;
+			}
 			MethodInfo m = c.GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-			if (!(c is MonoBehaviour) || m == null || c.destroyed || (c.gameObject != null && !c.gameObject.activeInHierarchy && message != "OnDestroy")) {
+			if (m == null) {
 				return;
 			}
 			try {
