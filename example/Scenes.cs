@@ -30,7 +30,10 @@ public static class Scenes
 	static GameObject make (string name, Component parent = null)
 	{
 		var o = new GameObject (name);
-		o.transform.parent = parent?.transform;
+		if (parent != null) {
+			o.transform.position = parent.transform.position;
+			o.transform.parent = parent.transform;
+		}
 		return o;
 	}
 

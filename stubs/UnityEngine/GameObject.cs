@@ -57,12 +57,7 @@ namespace UnityEngine
 
 		public T GetComponent<T> ()
 		{
-			foreach (Component c in components) {
-				if (c is T found) {
-					return found;
-				}
-			}
-			return default (T);
+			return components.OfType<T> ().FirstOrDefault ();
 		}
 
 		public T[] GetComponents<T> ()
