@@ -29,7 +29,7 @@ public class CenterCircle : MonoBehaviour {
         // circle says nothing.
         RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(mousePos2D), Vector2.zero);
 
-        if (hit) {
+        if (hit && hit.collider.gameObject == gameObject) {
             SayTime();
         }
 	}

@@ -147,7 +147,9 @@ public class Game : MonoBehaviour
 
         if (result)
         {
-            // The delay lets the result feedback play before the next task is spoken.
+            // The delay lets the result feedback play before the next task is spoken; a second OK
+            // within it restarts the delay instead of asking a second task.
+            CancelInvoke("nextTask");
             Invoke("nextTask", 1f);
         }
     }

@@ -19,7 +19,7 @@ public class MainCamera : MonoBehaviour
 		} else if(aspect >= 0.53 && aspect <= 0.57){
 		  //5:9
 		  GetComponent<Camera>().orthographicSize = 11.3f;
-		} else if(aspect >= 0.61 && aspect <= 0.63){
+		} else if(aspect >= 0.58 && aspect <= 0.63){
 		  GetComponent<Camera>().orthographicSize = 10.876f;
 		} else if(aspect >= 0.66 && aspect <= 0.68){
 		  //2:3

@@ -100,10 +100,13 @@ public class SoundManager : MonoBehaviour
 	}
 
 	public void stopVoice(){
+		// Cancels the earlier phrase's next clip and the greeting's prompt, so neither can play on
+		// into the new phrase.
+		CancelInvoke ("callNextSound");
+		StopAllCoroutines ();
 		if (voiceSource.isPlaying) {
 			parts = null;
 			voiceSource.Stop ();
-			// Makes a pending Invoke of callNextSound end the sequence instead of playing on.
 			needStop = true;
 		}
 	}

@@ -89,6 +89,15 @@ public class StartSceneTests
 		Assert.Equal ("Scene/chpok voice/en/3 voice/en/15 voice/en/pm", Play.Heard ());
 		Play.Run ("click Display Click", "wait 2");
 		Assert.Equal ("Scene/chpok voice/en/quarter voice/en/past voice/en/3 voice/en/pm", Play.Heard ());
+
+		Play.Run ("click CenterCircle Click", "wait 0.1", "click CenterCircle Click", "wait 0.25");
+		Assert.Equal ("Scene/chpok voice/en/3 Scene/chpok voice/en/quarter", Play.Heard ());
+		Play.Run ("wait 2");
+		Assert.Equal ("voice/en/past voice/en/3 voice/en/pm", Play.Heard ());
+
+		Play.Start ();
+		Play.Run ("wait 0.1", "click CenterCircle Click", "wait 2");
+		Assert.DoesNotContain ("move_pointers", Play.Heard ());
 	}
 
 	[Fact]

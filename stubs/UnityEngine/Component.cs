@@ -62,7 +62,12 @@ namespace UnityEngine
 		/// </summary>
 		public void Invoke (string methodName, float time)
 		{
-			Player.after (this, time, () => Player.send (this, methodName));
+			Player.after (this, time, () => Player.send (this, methodName), methodName);
+		}
+
+		public void CancelInvoke (string methodName)
+		{
+			Player.cancel (this, methodName);
 		}
 
 		/// <summary>
@@ -75,6 +80,11 @@ namespace UnityEngine
 				var wait = routine.Current as WaitForSeconds;
 				Player.after (this, wait == null ? 0 : wait.seconds, () => StartCoroutine (routine));
 			}
+		}
+
+		public void StopAllCoroutines ()
+		{
+			Player.cancel (this, null);
 		}
 
 		public static void print (object message)

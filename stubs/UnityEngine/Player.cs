@@ -26,6 +26,7 @@ namespace UnityEngine
 			public MonoBehaviour owner;
 			public double due;
 			public Action run;
+			public string method;
 		}
 
 		/// <summary>
@@ -130,9 +131,17 @@ namespace UnityEngine
 			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).ToList ();
 		}
 
-		internal static void after (MonoBehaviour owner, float seconds, Action run)
+		/// <summary>
+		/// Runs the action after that much game time; a coroutine's step has no method name.
+		/// </summary>
+		internal static void after (MonoBehaviour owner, float seconds, Action run, string method = null)
 		{
-			timers.Add (new Timer { owner = owner, due = time + seconds, run = run });
+			timers.Add (new Timer { owner = owner, due = time + seconds, run = run, method = method });
+		}
+
+		internal static void cancel (MonoBehaviour owner, string method)
+		{
+			timers.RemoveAll (t => t.owner == owner && t.method == method);
 		}
 
 		/// <summary>
