@@ -12,8 +12,7 @@ public class ClockBackground : MonoBehaviour
     {
         setBgImg();
 
-		GameObject obj = Camera.main.gameObject;
-		double ratio = obj.GetComponent<Camera>().aspect;
+		double ratio = Camera.main.aspect;
 		// Rounded to two places so aspects like 0.4615 fall into the 0.45-0.47 band.
 		ratio = Math.Round(ratio, 2);
 

@@ -13,8 +13,7 @@ public class ClockTop : MonoBehaviour
     {
         setBgImg();
 
-		GameObject obj = Camera.main.gameObject;
-		double ratio = obj.GetComponent<Camera>().aspect;
+		double ratio = Camera.main.aspect;
 		ratio = Math.Round(ratio, 2);
 
 		if (ratio >= 0.45 && ratio <= 0.47) {

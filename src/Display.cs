@@ -35,8 +35,7 @@ public class Display : MonoBehaviour
             partOfDay.gameObject.SetActive(!format_24);
         }
 
-        GameObject obj = Camera.main.gameObject;
-		double ratio = obj.GetComponent<Camera>().aspect;
+		double ratio = Camera.main.aspect;
 		ratio = Math.Round(ratio, 2);
 
 		if (ratio >= 0.45 && ratio <= 0.47) {

@@ -27,8 +27,7 @@ public class SityController : MonoBehaviour
         eveningColor.color = new Color(1, 1, 1, 0.1f);
         morningColor.color = new Color(1, 1, 1, 0.1f);
 
-		GameObject obj = Camera.main.gameObject;
-		double ratio = obj.GetComponent<Camera>().aspect;
+		double ratio = Camera.main.aspect;
 		ratio = Math.Round(ratio, 2);
 
 		if (ratio >= 0.45 && ratio <= 0.47) {
