@@ -33,8 +33,6 @@ public class ClockBackground : MonoBehaviour
 
     void setBgImg()
     {
-        Image oS = gameObject.GetComponent<Image>();
-		Sprite thisImg = Levels.instance.getCurrentLevel().theme.getBg();
-        oS.sprite = thisImg;
+        gameObject.GetComponent<Image>().sprite = Levels.instance.getCurrentLevel().theme.getBg();
     }
 }

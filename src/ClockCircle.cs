@@ -19,7 +19,6 @@ public class ClockCircle : MonoBehaviour
 
     void setBgImg()
     {
-        SpriteRenderer oS = gameObject.GetComponent<SpriteRenderer>();
-        oS.sprite = Levels.instance.getCurrentLevel().theme.getCircle();
+        gameObject.GetComponent<SpriteRenderer>().sprite = Levels.instance.getCurrentLevel().theme.getCircle();
     }
 }

@@ -118,8 +118,8 @@ public class ClockHand : MonoBehaviour {
 
 			transform.rotation = Quaternion.Euler(0, 0, handToMouse.eulerAngles.z + deltaAngle);
 
-			float hours = transform.rotation.eulerAngles.z;		
-			float h = hours/30;
+			float angle = transform.rotation.eulerAngles.z;		
+			float h = angle/30;
 
 			// Counting clockwise, angle 270 (3 o'clock) gives h = 9 and hInt = 3.
 			int hInt = 12 - (int) Math.Ceiling(h);
@@ -127,8 +127,8 @@ public class ClockHand : MonoBehaviour {
 		
 			// Degrees past the hour mark times 2 give the minutes, since the hour hand moves 0.5
 			// degrees per minute.
-			float ost = ((hours - (12-hInt)*30) * -2);
-			int mInt = (int) Math.Ceiling(ost);
+			float minutes = (angle - (12-hInt)*30) * -2;
+			int mInt = (int) Math.Ceiling(minutes);
 		
 			clockCtrl.setHours(hInt, mInt);
 		}

@@ -31,7 +31,6 @@ public class ClockTop : MonoBehaviour
 
     void setBgImg()
     {
-        Image oS = gameObject.GetComponent<Image>();
-        oS.sprite = Levels.instance.getCurrentLevel().theme.getTop();
+        gameObject.GetComponent<Image>().sprite = Levels.instance.getCurrentLevel().theme.getTop();
     }
 }

@@ -106,8 +106,7 @@ public class Display : MonoBehaviour
     {
         currentTime = time;
 
-        int h = currentTime.Minute;
-        int min = h;
+        int min = currentTime.Minute;
 
 
         int hour = currentTime.Hour;

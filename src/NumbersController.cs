@@ -26,8 +26,7 @@ public class NumbersController : MonoBehaviour
     void setStyle()
     {
         // A missing stored value gives 0, cast to ClockType; only Arab shows the extra markings.
-        int val = UserData.GetInt(key, 0);
-        ClockType type = (ClockType)val;
+        ClockType type = (ClockType)UserData.GetInt(key, 0);
 
         if (type == ClockType.Arab)
         {
@@ -43,8 +42,6 @@ public class NumbersController : MonoBehaviour
 
     void setHoursImg()
     {
-        SpriteRenderer oS = hoursGObj.GetComponent<SpriteRenderer>();
-        Sprite thisImg = Levels.instance.getCurrentLevel().theme.getNumbers();
-        oS.sprite = thisImg;
+        hoursGObj.GetComponent<SpriteRenderer>().sprite = Levels.instance.getCurrentLevel().theme.getNumbers();
     }
 }

@@ -62,8 +62,7 @@ public class Task
         int m = _time.Minute;
 
         // Both sides are rebuilt on today's date, so only hour and minute are compared.
-        int hour = createTime(h, m).CompareTo(time);
-        bool result = hour == 0;
+        bool result = createTime(h, m).CompareTo(time) == 0;
 
         if (!result)
         {
@@ -84,7 +83,7 @@ public class Task
         int alterHour;
         if (h >= 12)
         {
-            alterHour = h >= 12 ? h - 12 : h;
+            alterHour = h - 12;
         }
         else
         {

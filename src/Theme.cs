@@ -33,8 +33,7 @@ public class Theme {
 	}
 
 	Sprite getResource(string name){
-		Sprite s  = Resources.Load ("Images/" + name, typeof(Sprite)) as Sprite;
-		return s;
+		return Resources.Load ("Images/" + name, typeof(Sprite)) as Sprite;
 	}
 
 	public Sprite getNumbers(){

@@ -55,7 +55,6 @@ public class TimeManager : MonoBehaviour
 			}
 		}
 		
-		parts = null;
 		parts = new List<string> ();
 		if (!nextSmartTime || simpleMode || format_24) {
 			
