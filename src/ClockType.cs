@@ -1,9 +1,8 @@
 /// <summary>
-/// ClockWithSeconds is the zero value, the default face; Arab is the same face under another name.
+/// ClockWithSeconds is the zero value, the default face.
 /// </summary>
 public enum ClockType {
 	ClockWithSeconds,
 	ClocStandart,
-	ClockRoman,
-	Arab = ClockWithSeconds
+	ClockRoman
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows extra dial markings for the Arab clock type and takes the hour numerals sprite from the
+/// Shows extra dial markings for the clock with seconds and takes the hour numerals sprite from the
 /// level theme.
 /// </summary>
 public class NumbersController : MonoBehaviour
@@ -25,10 +25,11 @@ public class NumbersController : MonoBehaviour
 
     void setStyle()
     {
-        // A missing stored value gives 0, cast to ClockType; only Arab shows the extra markings.
+        // A missing stored value gives 0, cast to ClockType; only ClockWithSeconds shows the extra
+        // markings.
         ClockType type = (ClockType)UserData.GetInt(key, 0);
 
-        if (type == ClockType.Arab)
+        if (type == ClockType.ClockWithSeconds)
         {
             secondsGObj.SetActive(true);
         }

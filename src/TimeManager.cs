@@ -71,7 +71,7 @@ public class TimeManager : MonoBehaviour
 
 	void addStandartTime (int h, int m, string partOfDay)
 	{
-		if (lang == GameLanguage.RUSSIAN) {
+		if (lang == GameLanguage.ru) {
 			addStandartTimeRu(h,m,partOfDay);
 			return;
 		}
@@ -116,7 +116,7 @@ public class TimeManager : MonoBehaviour
 
 	void addSmartTime (int h, int m, string partOfDay)
 	{
-		if (lang == GameLanguage.RUSSIAN) {
+		if (lang == GameLanguage.ru) {
 			addSmartTimeRu(h,m, partOfDay);
 			return;
 		}
